@@ -1,0 +1,112 @@
+/*
+ * Backs the login page, where the program starts. Login asks the server through APIHelper.Login
+ * and, on success, keeps the member in Module_Main.myInfo. The page also leads to the terms step of
+ * the sign-up and opens the proxy settings window.
+ */
+using System.Windows.Input;
+using N플레이스트래픽증가프로그램.Models;
+using N플레이스트래픽증가프로그램.Helpers;
+using N플레이스트래픽증가프로그램.Windows;
+
+namespace N플레이스트래픽증가프로그램.ViewModels
+{
+    public class LoginViewModel : ObservableObject, IPageViewModel
+    {
+        private MainWindowModel _mainWindowViewModel;
+
+        private string _userId = string.Empty;
+        private string _userPwd = string.Empty;
+
+        public string Name
+        {
+            get
+            {
+                return "Login";
+            }
+        }
+
+        public LoginViewModel(MainWindowModel mainWindowViewModel)
+        {
+            _mainWindowViewModel = mainWindowViewModel;
+        }
+
+        public string userId
+        {
+            get { return _userId; }
+            set
+            {
+                _userId = value;
+                OnPropertyChanged("userId");
+            }
+        }
+
+        public string userPwd
+        {
+            get { return _userPwd; }
+            set
+            {
+                _userPwd = value;
+                OnPropertyChanged("userPwd");
+            }
+        }
+
+        #region [  Command  ]
+
+        private ICommand _LoginCommand;
+        public ICommand LoginCommand
+        {
+            get
+            {
+                if (_LoginCommand == null)
+                {
+                    _LoginCommand = new RelayCommand(param => Login());
+                }
+                return _LoginCommand;
+            }
+        }
+
+        private ICommand _SignUpCommand;
+        public ICommand SignUpCommand
+        {
+            get
+            {
+                if (_SignUpCommand == null)
+                {
+                    _SignUpCommand = new RelayCommand(param => _mainWindowViewModel.ChangeViewModel(new TermConditionsViewModel(_mainWindowViewModel)));
+                }
+                return _SignUpCommand;
+            }
+        }
+
+        private ICommand _ProxySettingCommand;
+        public ICommand ProxySettingCommand
+        {
+            get
+            {
+                if (_ProxySettingCommand == null)
+                {
+                    _ProxySettingCommand = new RelayCommand(param => new Win_ProxySetting { DataContext = new Win_ProxySettingViewModel(_mainWindowViewModel) }.ShowDialog());
+                }
+                return _ProxySettingCommand;
+            }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// A wrong ID or password, or no reply, gets a message and leaves Module_Main.myInfo as it
+        /// was.
+        /// </summary>
+        public void Login()
+        {
+            RepData getRes = APIHelper.Login(userId, userPwd);
+            if (getRes == null || !(bool)getRes.resultData)
+            {
+                Module_Main.ShowMessageBox(null, "아이디 또는 비밀번호가 일치하지 않습니다.", null, null);
+                return;
+            }
+
+            Module_Main.myInfo = new MemberInfo { memCode = getRes.data };
+        }
+    }
+}

@@ -1,0 +1,102 @@
+/*
+ * Stand-in for the vendor's member server, which can't be had. It answers the dbControl actions
+ * that the program posts to /controller.siso: ID check, join, login and terms. Members are kept in
+ * memory.
+ * Usage: MemberServer.exe http://localhost:8080/
+ */
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Web;
+using Newtonsoft.Json.Linq;
+
+namespace MemberServer
+{
+    public class MemberServer
+    {
+        private readonly HttpListener listener = new HttpListener();
+        private readonly List<NameValueCollection> members = new List<NameValueCollection>();
+
+        public static void Main(string[] args)
+        {
+            new MemberServer().Start(args[0]);
+            Console.WriteLine("Member server stand-in on " + args[0]);
+            Thread.Sleep(Timeout.Infinite);
+        }
+
+        /// <summary>
+        /// Listens on the prefix and answers requests one at a time on a background thread.
+        /// </summary>
+        public void Start(string prefix)
+        {
+            listener.Prefixes.Add(prefix);
+            listener.Start();
+            new Thread(() =>
+            {
+                while (true)
+                    Answer(listener.GetContext());
+            }) { IsBackground = true }.Start();
+        }
+
+        private void Answer(HttpListenerContext context)
+        {
+            string body;
+            using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                body = reader.ReadToEnd();
+            NameValueCollection form = HttpUtility.ParseQueryString(body, Encoding.UTF8);
+
+            string reply;
+            switch (context.Request.Url.AbsolutePath)
+            {
+                case "/controller.siso":
+                    reply = Control(form).ToString();
+                    context.Response.ContentType = "application/json; charset=utf-8";
+                    break;
+                default:
+                    reply = "";
+                    context.Response.StatusCode = 404;
+                    break;
+            }
+
+            byte[] bytes = Encoding.UTF8.GetBytes(reply);
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        private JObject Control(NameValueCollection form)
+        {
+            NameValueCollection member = members.Find(m => m["m_id"] == form["m_id"]);
+            switch (form["dbControl"])
+            {
+                case "checkedId":
+                    return Reply(member == null);
+                case "confirmJoin":
+                    if (member != null)
+                        return Reply(false);
+                    member = new NameValueCollection(form);
+                    member["m_idx"] = (members.Count + 1).ToString();
+                    members.Add(member);
+                    return Reply(true);
+                case "login":
+                    if (member == null || member["m_pwd"] != form["m_pwd"])
+                        return Reply(false);
+                    return Reply(true, member["m_idx"]);
+                case "getTerm":
+                    return new JObject {
+                        ["di_terms"] = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "terms.txt")),
+                        ["di_personal_information"] = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "personal_information.txt")) };
+                default:
+                    return Reply(false);
+            }
+        }
+
+        private static JObject Reply(bool resultData, string data = null)
+        {
+            return new JObject { ["resultData"] = resultData, ["data"] = data };
+        }
+    }
+}
