@@ -50,6 +50,40 @@ public class ProgramTests
         }
     }
 
+    /// <summary>
+    /// Has the form ask for a certificate number and reads it from the server's outbox, the console.
+    /// </summary>
+    private static string MailedCertNum(RegisterViewModel form)
+    {
+        TextWriter console = Console.Out;
+        StringWriter outbox = new StringWriter();
+        Console.SetOut(outbox);
+        form.EmailCertSendCommand.Execute(null);
+        Console.SetOut(console);
+        return outbox.ToString().Trim().Split(' ').Last();
+    }
+
+    /// <summary>
+    /// Fills the registration form box by box as a user would, with the e-mail certified.
+    /// </summary>
+    private static RegisterViewModel FilledForm(MainWindowModel main, string id)
+    {
+        RegisterViewModel form = new RegisterViewModel(main);
+        form.userId = id;
+        form.IdAlreadyCheckCommand.Execute(null);
+        form.userPwd = form.userPwdConfirm = "abcd1234";
+        form.PwdConfirmLostFocusCommand.Execute(null);
+        form.PwdLostFocusCommand.Execute(null);
+        form.userName = "홍길동";
+        form.NameLostFocusCommand.Execute(null);
+        form.userEmail = id + "@example.com";
+        form.emailConfirm = MailedCertNum(form);
+        Assert.True(MessageShown(() => form.EmailCertCheckCommand.Execute(null)));
+        form.userPhoneNum = "01012345678";
+        form.PhoneNumLostFocusCommand.Execute(null);
+        return form;
+    }
+
     [Fact]
     public void TermsPageLoadsBothTextsFromTheServer()
     {
@@ -75,6 +109,25 @@ public class ProgramTests
     }
 
     [Fact]
+    public void SignUpWithAFreeIdShowsTheDonePageAndATakenIdIsRefused()
+    {
+        MainWindowModel main = new MainWindowModel();
+        RegisterViewModel form = FilledForm(main, "hong");
+        main.ChangeViewModel(form);
+
+        form.SignOkCommand.Execute(null);
+        SignOKViewModel done = Assert.IsType<SignOKViewModel>(main.CurrentPageViewModel);
+        Assert.Equal("hong님", done.userId);
+        done.GotoMainCommand.Execute(null);
+        Assert.IsType<LoginViewModel>(main.CurrentPageViewModel);
+
+        RegisterViewModel again = FilledForm(main, "hong");
+        main.ChangeViewModel(again);
+        Assert.True(MessageShown(() => again.SignOkCommand.Execute(null)));
+        Assert.Same(again, main.CurrentPageViewModel);
+    }
+
+    [Fact]
     public void PasswordNeedsEightLettersOrDigitsAndAChangeClearsTheConfirmation()
     {
         RegisterViewModel form = new RegisterViewModel(new MainWindowModel());
@@ -94,6 +147,22 @@ public class ProgramTests
         form.userPwd = "abcd12345";
         form.PwdLostFocusCommand.Execute(null);
         Assert.Equal("Visible", form.pwdConfirmCheckMsgVisible);
+    }
+
+    [Fact]
+    public void CertificateNumberMustMatchTheMailedOne()
+    {
+        RegisterViewModel form = new RegisterViewModel(new MainWindowModel()) { userEmail = "cert@example.com" };
+        string certNum = MailedCertNum(form);
+
+        form.emailConfirm = certNum + "0";
+        form.EmailCertCheckCommand.Execute(null);
+        Assert.Equal("인증 번호가 일치하지 않습니다.", form.emailCheckMsg);
+        Assert.Equal("Visible", form.emailCheckMsgVisible);
+
+        form.emailConfirm = certNum;
+        Assert.True(MessageShown(() => form.EmailCertCheckCommand.Execute(null)));
+        Assert.Equal("Hidden", form.emailCheckMsgVisible);
     }
 
     [Fact]

@@ -49,6 +49,14 @@ namespace N플레이스트래픽증가프로그램.Helpers
         }
 
         /// <summary>
+        /// Has the server mail a certificate number to the address; data holds that number.
+        /// </summary>
+        public static RepData SendCertNum(string email)
+        {
+            return Request<RepData>("sendCertNum", new Dictionary<string, string> { { "m_email", email } });
+        }
+
+        /// <summary>
         /// The terms of use and the personal information terms, under di_terms and
         /// di_personal_information.
         /// </summary>

@@ -444,6 +444,45 @@ namespace N플레이스트래픽증가프로그램.ViewModels
         }
 
 
+        private ICommand _emailConfirmFocusCommand;
+        public ICommand emailConfirmFocusCommand
+        {
+            get
+            {
+                if (_emailConfirmFocusCommand == null)
+                {
+                    _emailConfirmFocusCommand = new RelayCommand(param => UserInfoFocus("CertNum"));
+                }
+                return _emailConfirmFocusCommand;
+            }
+        }
+        private ICommand _EmailCertSendCommand;
+        public ICommand EmailCertSendCommand
+        {
+            get
+            {
+                if (_EmailCertSendCommand == null)
+                {
+                    _EmailCertSendCommand = new RelayCommand(param => CertNumSend());
+                }
+                return _EmailCertSendCommand;
+            }
+        }
+        private ICommand _EmailCertCheckCommand;
+        public ICommand EmailCertCheckCommand
+        {
+            get
+            {
+                if (_EmailCertCheckCommand == null)
+                {
+                    // The only path that compares the entry with the number the server sent.
+                    _EmailCertCheckCommand = new RelayCommand(param => CertNumChecker("Btn"));
+                }
+                return _EmailCertCheckCommand;
+            }
+        }
+
+
         private ICommand _PhoneNumLostFocusCommand;
         public ICommand PhoneNumLostFocusCommand
         {
@@ -506,8 +545,11 @@ namespace N플레이스트래픽증가프로그램.ViewModels
             }
             else
             {
-                // A new SignOKViewModel sharing the same host model replaces this page.
-                _mainWindowViewModel.ChangeViewModel(new SignOKViewModel(_mainWindowViewModel));
+                // A new SignOKViewModel sharing the same host model, showing the new ID, replaces
+                // this page.
+                SignOKViewModel signOKViewModel = new SignOKViewModel(_mainWindowViewModel);
+                signOKViewModel.init(userId);
+                _mainWindowViewModel.ChangeViewModel(signOKViewModel);
             }
             
         }
@@ -617,6 +659,25 @@ namespace N플레이스트래픽증가프로그램.ViewModels
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Has the server mail a certificate number to userEmail and keeps the number it returns
+        /// for CertNumChecker("Btn"). The message under the number box tells whether it was sent.
+        /// </summary>
+        public void CertNumSend()
+        {
+            RepData getRes = APIHelper.SendCertNum(userEmail);
+            if (getRes == null || !(bool)getRes.resultData)
+            {
+                emailCheckMsg = "인증번호를 발송하지 못했습니다.";
+            }
+            else
+            {
+                _serverCertNum = getRes.data;
+                emailCheckMsg = "인증번호를 발송했습니다. 메일을 확인해 주세요.";
+            }
+            emailCheckMsgVisible = "Visible";
         }
 
         public void EmailChecker()

@@ -1,7 +1,8 @@
 /*
  * Stand-in for the vendor's member server, which can't be had. It answers the dbControl actions
- * that the program posts to /controller.siso: ID check, join, login and terms. Members are kept in
- * memory.
+ * that the program posts to /controller.siso: ID check, join, login, e-mail certificate number and
+ * terms. Members are kept in memory, and the certificate mail is written to the console as its
+ * outbox.
  * Usage: MemberServer.exe http://localhost:8080/
  */
 using System;
@@ -20,6 +21,7 @@ namespace MemberServer
     {
         private readonly HttpListener listener = new HttpListener();
         private readonly List<NameValueCollection> members = new List<NameValueCollection>();
+        private readonly Random random = new Random();
 
         public static void Main(string[] args)
         {
@@ -85,6 +87,10 @@ namespace MemberServer
                     if (member == null || member["m_pwd"] != form["m_pwd"])
                         return Reply(false);
                     return Reply(true, member["m_idx"]);
+                case "sendCertNum":
+                    string certNum = random.Next(100000, 1000000).ToString();
+                    Console.WriteLine("mail to " + form["m_email"] + ": 인증번호 " + certNum);
+                    return Reply(true, certNum);
                 case "getTerm":
                     return new JObject {
                         ["di_terms"] = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "terms.txt")),
