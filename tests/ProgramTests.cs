@@ -173,7 +173,11 @@ public class ProgramTests
 
         login.LoginCommand.Execute(null);
         MemberInfo member = Module_Main.myInfo;
-        Assert.NotNull(member.memCode);
+        Assert.Equal("Visible", login.payVisible);
+        // The payment window asks for the member's data by this code.
+        string memberData = WebController.POST(new Dictionary<string, string> { { "dbControl", "getMemberInfo" }, { "_APP_MEM_IDX", member.memCode } },
+            APIHelper.Method + APIHelper.Host + APIHelper.ControllerPath, null, null, Encoding.UTF8);
+        Assert.Contains("\"m_id\": \"member\"", memberData);
 
         login.userPwd = "abcd12345";
         Assert.True(MessageShown(() => login.LoginCommand.Execute(null)));

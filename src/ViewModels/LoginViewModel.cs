@@ -1,7 +1,7 @@
 /*
  * Backs the login page, where the program starts. Login asks the server through APIHelper.Login
- * and, on success, keeps the member in Module_Main.myInfo. The page also leads to the terms step of
- * the sign-up and opens the proxy settings window.
+ * and, on success, keeps the member in Module_Main.myInfo and shows the payment buttons. The page
+ * also leads to the terms step of the sign-up and opens the proxy settings and payment windows.
  */
 using System.Windows.Input;
 using N플레이스트래픽증가프로그램.Models;
@@ -16,6 +16,9 @@ namespace N플레이스트래픽증가프로그램.ViewModels
 
         private string _userId = string.Empty;
         private string _userPwd = string.Empty;
+        private string _payVisible = "Hidden";
+        private int _payMonth = 1;
+        private int _payPrice = 0;
 
         public string Name
         {
@@ -47,6 +50,39 @@ namespace N플레이스트래픽증가프로그램.ViewModels
             {
                 _userPwd = value;
                 OnPropertyChanged("userPwd");
+            }
+        }
+
+        /// <summary>
+        /// The payment part of the page, "Hidden" until a login succeeds.
+        /// </summary>
+        public string payVisible
+        {
+            get { return _payVisible; }
+            set
+            {
+                _payVisible = value;
+                OnPropertyChanged("payVisible");
+            }
+        }
+
+        public int payMonth
+        {
+            get { return _payMonth; }
+            set
+            {
+                _payMonth = value;
+                OnPropertyChanged("payMonth");
+            }
+        }
+
+        public int payPrice
+        {
+            get { return _payPrice; }
+            set
+            {
+                _payPrice = value;
+                OnPropertyChanged("payPrice");
             }
         }
 
@@ -91,6 +127,24 @@ namespace N플레이스트래픽증가프로그램.ViewModels
             }
         }
 
+        private ICommand _PayCommand;
+        /// <summary>
+        /// Opens the payment window in the form its parameter names: "Card" (once, at payPrice),
+        /// "CardMonth" (monthly by card), "Account" (monthly by account), or else the product at
+        /// Module_Main.Product_Price.
+        /// </summary>
+        public ICommand PayCommand
+        {
+            get
+            {
+                if (_PayCommand == null)
+                {
+                    _PayCommand = new RelayCommand(param => Pay((string)param));
+                }
+                return _PayCommand;
+            }
+        }
+
         #endregion
 
         /// <summary>
@@ -107,6 +161,28 @@ namespace N플레이스트래픽증가프로그램.ViewModels
             }
 
             Module_Main.myInfo = new MemberInfo { memCode = getRes.data };
+            payVisible = "Visible";
+        }
+
+        public void Pay(string form)
+        {
+            Win_ZeroPayView payView;
+            switch (form)
+            {
+                case "Card":
+                    payView = new Win_ZeroPayView(payPrice);
+                    break;
+                case "CardMonth":
+                    payView = new Win_ZeroPayView(payMonth, payPrice);
+                    break;
+                case "Account":
+                    payView = new Win_ZeroPayView(payPrice, true, payMonth);
+                    break;
+                default:
+                    payView = new Win_ZeroPayView();
+                    break;
+            }
+            payView.ShowDialog();
         }
     }
 }

@@ -43,6 +43,7 @@ namespace N플레이스트래픽증가프로그램.Windows
 
       Web = new System.Windows.Forms.WebBrowser();
       Web.ScriptErrorsSuppressed = true;
+      Web.DocumentCompleted += web_Content_DocumentCompleted;
       WFH.Child = Web;
       Win = WFH;
 
@@ -95,6 +96,7 @@ namespace N플레이스트래픽증가프로그램.Windows
 
       Web = new System.Windows.Forms.WebBrowser();
       Web.ScriptErrorsSuppressed = true;
+      Web.DocumentCompleted += web_Content_DocumentCompleted;
       WFH.Child = Web;
       Win = WFH;
 
@@ -136,6 +138,7 @@ namespace N플레이스트래픽증가프로그램.Windows
 
       Web = new System.Windows.Forms.WebBrowser();
       Web.ScriptErrorsSuppressed = true;
+      Web.DocumentCompleted += web_Content_DocumentCompleted;
       WFH.Child = Web;
       Win = WFH;
 
@@ -180,6 +183,7 @@ namespace N플레이스트래픽증가프로그램.Windows
 
       Web = new System.Windows.Forms.WebBrowser();
       Web.ScriptErrorsSuppressed = true;
+      Web.DocumentCompleted += web_Content_DocumentCompleted;
       WFH.Child = Web;
       Win = WFH;
 

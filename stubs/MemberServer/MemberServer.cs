@@ -1,8 +1,9 @@
 /*
  * Stand-in for the vendor's member server, which can't be had. It answers the dbControl actions
- * that the program posts to /controller.siso: ID check, join, login, e-mail certificate number and
- * terms. Members are kept in memory, and the certificate mail is written to the console as its
- * outbox.
+ * that the program posts to /controller.siso: ID check, join, login, e-mail certificate number,
+ * terms and member info. Members are kept in memory, and the certificate mail is written to the
+ * console as its outbox. The payment pages are a billing stand-in: they list the order they
+ * received and never make or report a payment.
  * Usage: MemberServer.exe http://localhost:8080/
  */
 using System;
@@ -58,6 +59,11 @@ namespace MemberServer
                     reply = Control(form).ToString();
                     context.Response.ContentType = "application/json; charset=utf-8";
                     break;
+                case "/payment2/card.new2.siso":
+                case "/payment2/account.new2.siso":
+                    reply = PaymentPage(form);
+                    context.Response.ContentType = "text/html; charset=utf-8";
+                    break;
                 default:
                     reply = "";
                     context.Response.StatusCode = 404;
@@ -95,6 +101,13 @@ namespace MemberServer
                     return new JObject {
                         ["di_terms"] = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "terms.txt")),
                         ["di_personal_information"] = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "personal_information.txt")) };
+                case "getMemberInfo":
+                    member = members.Find(m => m["m_idx"] == form["_APP_MEM_IDX"]);
+                    if (member == null)
+                        return new JObject();
+                    return new JObject {
+                        ["m_id"] = member["m_id"], ["m_idx"] = member["m_idx"], ["m_name"] = member["m_name"],
+                        ["m_email"] = member["m_email"], ["m_hp"] = member["m_hp"] };
                 default:
                     return Reply(false);
             }
@@ -103,6 +116,24 @@ namespace MemberServer
         private static JObject Reply(bool resultData, string data = null)
         {
             return new JObject { ["resultData"] = resultData, ["data"] = data };
+        }
+
+        /// <summary>
+        /// Lists the order fields, with the return and notice addresses decoded from Base64. The
+        /// program posts the form without URL-encoding it, so a '+' of Base64 arrives as a space.
+        /// </summary>
+        private static string PaymentPage(NameValueCollection form)
+        {
+            StringBuilder page = new StringBuilder("<html><head><meta charset=\"utf-8\"></head><body>"
+                + "<p>결제 대행 서버의 대역입니다. 결제는 이루어지지 않습니다.</p><table>");
+            foreach (string key in form)
+            {
+                string value = form[key];
+                if (key == "returnUrl" || key == "notiUrl")
+                    value = Encoding.UTF8.GetString(Convert.FromBase64String(value.Replace(' ', '+')));
+                page.Append("<tr><td>" + HttpUtility.HtmlEncode(key) + "</td><td>" + HttpUtility.HtmlEncode(value) + "</td></tr>");
+            }
+            return page.Append("</table></body></html>").ToString();
         }
     }
 }
