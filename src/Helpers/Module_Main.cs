@@ -39,7 +39,7 @@ namespace N플레이스트래픽증가프로그램.Helpers
         /// </summary>
         public static string hdd()
         {
-            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT SerialNumber FROM Win32_PhysicalMedia"))
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT SerialNumber FROM Win32_DiskDrive"))
             {
                 foreach (ManagementBaseObject disk in searcher.Get())
                 {
