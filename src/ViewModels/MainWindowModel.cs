@@ -7,7 +7,6 @@ namespace N플레이스트래픽증가프로그램.ViewModels
     public class MainWindowModel : ObservableObject
     {
         private IPageViewModel _currentPageViewModel;
-        private LoginViewModel _loginViewModel;
 
         public MainWindowModel()
         {
@@ -30,17 +29,13 @@ namespace N플레이스트래픽증가프로그램.ViewModels
         }
 
         /// <summary>
-        /// Shows the page named by viewName. With isNew a new page model replaces the one shown
-        /// before; without it the earlier one comes back as it was.
+        /// Shows a new page model for the page named by viewName. Every caller asks for a new
+        /// ("Login", true), the only kind made here.
         /// </summary>
         public void SetViewControl(string viewName, bool isNew)
         {
             if (viewName.Equals("Login"))
-            {
-                if (isNew || _loginViewModel == null)
-                    _loginViewModel = new LoginViewModel(this);
-                ChangeViewModel(_loginViewModel);
-            }
+                ChangeViewModel(new LoginViewModel(this));
         }
     }
 }
