@@ -113,6 +113,8 @@ public class ProgramTests
     {
         MainWindowModel main = new MainWindowModel();
         RegisterViewModel form = FilledForm(main, "hong");
+        RegisterViewModel late = FilledForm(main, "hong");
+        RegisterViewModel edited = FilledForm(main, "kim");
         main.ChangeViewModel(form);
 
         form.SignOkCommand.Execute(null);
@@ -121,10 +123,16 @@ public class ProgramTests
         done.GotoMainCommand.Execute(null);
         Assert.IsType<LoginViewModel>(main.CurrentPageViewModel);
 
-        RegisterViewModel again = FilledForm(main, "hong");
-        main.ChangeViewModel(again);
-        Assert.True(MessageShown(() => again.SignOkCommand.Execute(null)));
-        Assert.Same(again, main.CurrentPageViewModel);
+        // Both were checked while "hong" was free: a second check, or an edit without one, refuses it now.
+        late.IdAlreadyCheckCommand.Execute(null);
+        edited.userId = "hong";
+        edited.IdLostFocusCommand.Execute(null);
+        foreach (RegisterViewModel again in new[] { late, edited })
+        {
+            main.ChangeViewModel(again);
+            Assert.True(MessageShown(() => again.SignOkCommand.Execute(null)));
+            Assert.Same(again, main.CurrentPageViewModel);
+        }
     }
 
     [Fact]

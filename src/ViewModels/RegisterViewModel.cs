@@ -90,12 +90,14 @@ namespace N플레이스트래픽증가프로그램.ViewModels
         /// <summary>
         /// The field properties share one pattern: store the value and raise the change
         /// notification on every set, even when the value is unchanged. This lets the bound box
-        /// show the prompts that the checkers write back.
+        /// show the prompts that the checkers write back. A changed ID must be checked again.
         /// </summary>
         public string userId
         {
             get { return _userId; }
             set {
+                if (value != _userId)
+                    _IdOk = false;
                 _userId = value;
                 OnPropertyChanged("userId");
             }
@@ -770,10 +772,11 @@ namespace N플레이스트래픽증가프로그램.ViewModels
                 if (type.Equals("Btn"))
                 {
                     RepData getRes = APIHelper.CheckedID(userId);
-                    // A null reply or a result other than true returns early, leaving _IdOk
-                    // unchanged and showing no message from this method.
+                    // A null reply or a result other than true clears _IdOk and returns early,
+                    // showing no message from this method.
                     if(getRes == null || (bool)getRes.resultData != true)
                     {
+                        _IdOk = false;
                         return;
                     }
 
