@@ -9,6 +9,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
@@ -55,7 +56,7 @@ namespace N플레이스트래픽증가프로그램.Windows
         // Placeholders {0} to {8} are filled by string.Format below, in the order ID, CODE, NAME,
         // EMAIL, TEL, ZEROEXTEND1, returnUrl, complate_script, notiUrl.
         string PostData =
-          "PRODUCTNAME=" + Module_Main.productName + "&" +
+          "PRODUCTNAME=" + WebUtility.UrlEncode(Module_Main.productName) + "&" +
           "PRICE=" + int.Parse(Module_Main.Product_Price) + "&" +
           "ID={0}&" +
           "CODE={1}&" +
@@ -70,8 +71,8 @@ namespace N플레이스트래픽증가프로그램.Windows
 
         // returnUrl, the completion script and notiUrl are sent as UTF-8 Base64. The script shows
         // an alert and closes the page's window.
-        PostData = string.Format(PostData, Id, Idx, UserName, Email, HP, Module_Main.hdd(),
-            Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/com2.siso"), Base64Encoding("alert(\"프로그램 종료후 재실행해주시기 바랍니다.\"); window.close();"), Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/noti.siso"));
+        PostData = string.Format(PostData, WebUtility.UrlEncode(Id), WebUtility.UrlEncode(Idx), WebUtility.UrlEncode(UserName), WebUtility.UrlEncode(Email), WebUtility.UrlEncode(HP), WebUtility.UrlEncode(Module_Main.hdd()),
+            WebUtility.UrlEncode(Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/com2.siso")), WebUtility.UrlEncode(Base64Encoding("alert(\"프로그램 종료후 재실행해주시기 바랍니다.\"); window.close();")), WebUtility.UrlEncode(Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/noti.siso")));
         byte[] postBytes = Encoding.UTF8.GetBytes(PostData);
         // Passing a form Content-Type makes the page receive the fields as a POST body. The utf8
         // charset matches how postBytes was encoded.
@@ -104,7 +105,7 @@ namespace N플레이스트래픽증가프로그램.Windows
       {
         InternetBrowser.SetBrowserEmulationVersion();
         string PostData =
-          "PRODUCTNAME=" + Module_Main.productName + "&" +
+          "PRODUCTNAME=" + WebUtility.UrlEncode(Module_Main.productName) + "&" +
           "PRICE=" + Price * 1.1 + "&" +
           "ID={0}&" +
           "CODE={1}&" +
@@ -117,8 +118,8 @@ namespace N플레이스트래픽증가프로그램.Windows
           "&CONNECTCODE=PC" +
           "&siteUrl=" + APIHelper.Host;
 
-        PostData = string.Format(PostData, Id, Idx, UserName, Email, HP, APIHelper.PayCode,
-            Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/com2.siso"), Base64Encoding("alert(\"프로그램 종료후 재실행해주시기 바랍니다.\"); window.close();"), Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/noti.month.siso"), Month);
+        PostData = string.Format(PostData, WebUtility.UrlEncode(Id), WebUtility.UrlEncode(Idx), WebUtility.UrlEncode(UserName), WebUtility.UrlEncode(Email), WebUtility.UrlEncode(HP), WebUtility.UrlEncode(APIHelper.PayCode),
+            WebUtility.UrlEncode(Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/com2.siso")), WebUtility.UrlEncode(Base64Encoding("alert(\"프로그램 종료후 재실행해주시기 바랍니다.\"); window.close();")), WebUtility.UrlEncode(Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/noti.month.siso")), Month);
         byte[] postBytes = Encoding.UTF8.GetBytes(PostData);
         Web.Navigate(APIHelper.Method + APIHelper.Host + "/payment2/card.new2.siso", null, postBytes, "Content-Type: application/x-www-form-urlencoded; charset=utf8");
       }
@@ -146,7 +147,7 @@ namespace N플레이스트래픽증가프로그램.Windows
       {
         InternetBrowser.SetBrowserEmulationVersion();
         string PostData =
-          "PRODUCTNAME=" + Module_Main.productName + "&" +
+          "PRODUCTNAME=" + WebUtility.UrlEncode(Module_Main.productName) + "&" +
           "PRICE=" + Price*1.1 + "&" +
           "ID={0}&" +
           "CODE={1}&" +
@@ -159,8 +160,8 @@ namespace N플레이스트래픽증가프로그램.Windows
           "&CONNECTCODE=PC" +
           "&siteUrl=" + APIHelper.Host;
 
-        PostData = string.Format(PostData, Id, Idx, UserName, Email, HP, Module_Main.myInfo.memCode,
-            Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/com2.siso"), Base64Encoding("alert(\"프로그램 종료후 재실행해주시기 바랍니다.\"); window.close();"), Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/noti.mac.siso" ?? ""));
+        PostData = string.Format(PostData, WebUtility.UrlEncode(Id), WebUtility.UrlEncode(Idx), WebUtility.UrlEncode(UserName), WebUtility.UrlEncode(Email), WebUtility.UrlEncode(HP), WebUtility.UrlEncode(Module_Main.myInfo.memCode),
+            WebUtility.UrlEncode(Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/com2.siso")), WebUtility.UrlEncode(Base64Encoding("alert(\"프로그램 종료후 재실행해주시기 바랍니다.\"); window.close();")), WebUtility.UrlEncode(Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/noti.mac.siso" ?? "")));
         byte[] postBytes = Encoding.UTF8.GetBytes(PostData);
         Web.Navigate(APIHelper.Method + APIHelper.Host + "/payment2/card.new2.siso", null, postBytes, "Content-Type: application/x-www-form-urlencoded; charset=utf8");
       }
@@ -191,7 +192,7 @@ namespace N플레이스트래픽증가프로그램.Windows
       {
         InternetBrowser.SetBrowserEmulationVersion();
         string PostData =
-          "PRODUCTNAME=" + Module_Main.productName + "&" +
+          "PRODUCTNAME=" + WebUtility.UrlEncode(Module_Main.productName) + "&" +
           "PRICE=" + Price * 1.1 + "&" +
           "ID={0}&" +
           "CODE={1}&" +
@@ -206,9 +207,9 @@ namespace N플레이스트래픽증가프로그램.Windows
           "&key=" + Module_Main.Pay_key +
           "&_MONTHCNT={9}";
 
-        PostData = string.Format(PostData, Id, Idx, UserName, Email, HP, APIHelper.PayCode,
-          Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/account.productcom.siso"), Base64Encoding("alert(\"프로그램 종료후 재실행해주시기 바랍니다.\"); window.close();"),
-          Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/account.month.siso"), Month.ToString());
+        PostData = string.Format(PostData, WebUtility.UrlEncode(Id), WebUtility.UrlEncode(Idx), WebUtility.UrlEncode(UserName), WebUtility.UrlEncode(Email), WebUtility.UrlEncode(HP), WebUtility.UrlEncode(APIHelper.PayCode),
+          WebUtility.UrlEncode(Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/account.productcom.siso")), WebUtility.UrlEncode(Base64Encoding("alert(\"프로그램 종료후 재실행해주시기 바랍니다.\"); window.close();")),
+          WebUtility.UrlEncode(Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/account.month.siso")), Month.ToString());
 
         byte[] postBytes = Encoding.UTF8.GetBytes(PostData);
         Web.Navigate(APIHelper.Method + APIHelper.Host + "/payment2/account.new2.siso", null, postBytes, "Content-Type: application/x-www-form-urlencoded; charset=utf8");

@@ -119,8 +119,7 @@ namespace MemberServer
         }
 
         /// <summary>
-        /// Lists the order fields, with the return and notice addresses decoded from Base64. The
-        /// program posts the form without URL-encoding it, so a '+' of Base64 arrives as a space.
+        /// Lists the order fields, with the return and notice addresses decoded from Base64.
         /// </summary>
         private static string PaymentPage(NameValueCollection form)
         {
@@ -130,7 +129,7 @@ namespace MemberServer
             {
                 string value = form[key];
                 if (key == "returnUrl" || key == "notiUrl")
-                    value = Encoding.UTF8.GetString(Convert.FromBase64String(value.Replace(' ', '+')));
+                    value = Encoding.UTF8.GetString(Convert.FromBase64String(value));
                 page.Append("<tr><td>" + HttpUtility.HtmlEncode(key) + "</td><td>" + HttpUtility.HtmlEncode(value) + "</td></tr>");
             }
             return page.Append("</table></body></html>").ToString();
