@@ -114,7 +114,8 @@ public class ProgramTests
         MainWindowModel main = new MainWindowModel();
         RegisterViewModel form = FilledForm(main, "hong");
         RegisterViewModel late = FilledForm(main, "hong");
-        RegisterViewModel edited = FilledForm(main, "kim");
+        RegisterViewModel edited = FilledForm(main, "kimcs");
+        RegisterViewModel mailEdited = FilledForm(main, "leesy");
         main.ChangeViewModel(form);
 
         form.SignOkCommand.Execute(null);
@@ -127,7 +128,9 @@ public class ProgramTests
         late.IdAlreadyCheckCommand.Execute(null);
         edited.userId = "hong";
         edited.IdLostFocusCommand.Execute(null);
-        foreach (RegisterViewModel again in new[] { late, edited })
+        // An address changed after its certification is not certified.
+        mailEdited.userEmail = "other@example.com";
+        foreach (RegisterViewModel again in new[] { late, edited, mailEdited })
         {
             main.ChangeViewModel(again);
             Assert.True(MessageShown(() => again.SignOkCommand.Execute(null)));

@@ -155,6 +155,12 @@ namespace N플레이스트래픽증가프로그램.ViewModels
         {
             get { return _userEmail; }
             set {
+                // A changed address is certified again, with a number mailed to it.
+                if (value != _userEmail)
+                {
+                    _EmailOk = false;
+                    _serverCertNum = string.Empty;
+                }
                 _userEmail = value;
                 OnPropertyChanged("userEmail");
             }
