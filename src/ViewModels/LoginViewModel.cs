@@ -3,6 +3,7 @@
  * and, on success, keeps the member in Module_Main.myInfo and shows the payment buttons. The page
  * also leads to the terms step of the sign-up and opens the proxy settings and payment windows.
  */
+using System.Net;
 using System.Windows.Input;
 using N플레이스트래픽증가프로그램.Models;
 using N플레이스트래픽증가프로그램.Helpers;
@@ -164,23 +165,35 @@ namespace N플레이스트래픽증가프로그램.ViewModels
             payVisible = "Visible";
         }
 
+        /// <summary>
+        /// The window asks the server for the member's data as it is made; when that fails, a
+        /// message shows instead of the window.
+        /// </summary>
         public void Pay(string form)
         {
             Win_ZeroPayView payView;
-            switch (form)
+            try
             {
-                case "Card":
-                    payView = new Win_ZeroPayView(payPrice);
-                    break;
-                case "CardMonth":
-                    payView = new Win_ZeroPayView(payMonth, payPrice);
-                    break;
-                case "Account":
-                    payView = new Win_ZeroPayView(payPrice, true, payMonth);
-                    break;
-                default:
-                    payView = new Win_ZeroPayView();
-                    break;
+                switch (form)
+                {
+                    case "Card":
+                        payView = new Win_ZeroPayView(payPrice);
+                        break;
+                    case "CardMonth":
+                        payView = new Win_ZeroPayView(payMonth, payPrice);
+                        break;
+                    case "Account":
+                        payView = new Win_ZeroPayView(payPrice, true, payMonth);
+                        break;
+                    default:
+                        payView = new Win_ZeroPayView();
+                        break;
+                }
+            }
+            catch (WebException)
+            {
+                Module_Main.ShowMessageBox("", "회원 정보를 불러올 수 없습니다.\r\n인터넷 환경 확인 후, 재시도 해주세요.");
+                return;
             }
             payView.ShowDialog();
         }
