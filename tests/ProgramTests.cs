@@ -124,7 +124,7 @@ public class ProgramTests
         done.GotoMainCommand.Execute(null);
         Assert.IsType<LoginViewModel>(main.CurrentPageViewModel);
 
-        // Both were checked while "hong" was free: a second check, or an edit without one, refuses it now.
+        // A second check of "hong" refuses it now, and so does a checked ID changed to "hong" without one.
         late.IdAlreadyCheckCommand.Execute(null);
         edited.userId = "hong";
         edited.IdLostFocusCommand.Execute(null);
