@@ -60,7 +60,7 @@ namespace N플레이스트래픽증가프로그램.Helpers
         /// The terms of use and the personal information terms, under di_terms and
         /// di_personal_information.
         /// </summary>
-        public static JObject GerTerm()
+        public static JObject GetTerm()
         {
             return Request<JObject>("getTerm", new Dictionary<string, string>());
         }

@@ -1,6 +1,6 @@
 /*
  * Backs the terms step that comes before the registration form. The constructor fetches both term
- * texts from the server through APIHelper.GerTerm and exposes them for display. Two check flags
+ * texts from the server through APIHelper.GetTerm and exposes them for display. Two check flags
  * record consent, and a third flag drives an agree-to-all command that copies its value into both.
  * SignUp moves on to RegisterViewModel only when both individual flags are set, and cancel asks
  * before returning to the login view.
@@ -48,7 +48,7 @@ namespace N플레이스트래픽증가프로그램.ViewModels
 
             // API 통신하여 내용을 모두 불러 오자 //
 
-            JObject result = APIHelper.GerTerm();
+            JObject result = APIHelper.GetTerm();
 
             // On a null reply a message is shown and both texts stay empty; the page is still
             // created.
