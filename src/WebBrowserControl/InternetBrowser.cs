@@ -6,7 +6,7 @@ using System.Diagnostics;
 using System.IO;
 using Microsoft.Win32;
 
-namespace WebViewTest
+namespace N플레이스트래픽증가프로그램.WebBrowserControl
 {
     public static class InternetBrowser
     {

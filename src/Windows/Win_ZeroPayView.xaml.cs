@@ -13,7 +13,6 @@ using System.Net;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using WebViewTest;
 using System.Windows.Interop;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
