@@ -18,7 +18,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using N플레이스트래픽증가프로그램.WebBrowserControl;
 using N플레이스트래픽증가프로그램.Helpers;
-using static System.Collections.Specialized.BitVector32;
 using Newtonsoft.Json.Linq;
 
 namespace N플레이스트래픽증가프로그램.Windows
@@ -160,7 +159,7 @@ namespace N플레이스트래픽증가프로그램.Windows
           "&siteUrl=" + APIHelper.Host;
 
         PostData = string.Format(PostData, WebUtility.UrlEncode(Id), WebUtility.UrlEncode(Idx), WebUtility.UrlEncode(UserName), WebUtility.UrlEncode(Email), WebUtility.UrlEncode(HP), WebUtility.UrlEncode(Module_Main.myInfo.memCode),
-            WebUtility.UrlEncode(Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/com2.siso")), WebUtility.UrlEncode(Base64Encoding("alert(\"프로그램 종료후 재실행해주시기 바랍니다.\"); window.close();")), WebUtility.UrlEncode(Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/noti.mac.siso" ?? "")));
+            WebUtility.UrlEncode(Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/com2.siso")), WebUtility.UrlEncode(Base64Encoding("alert(\"프로그램 종료후 재실행해주시기 바랍니다.\"); window.close();")), WebUtility.UrlEncode(Base64Encoding(APIHelper.Method + APIHelper.Host + "/payment2/noti.mac.siso")));
         byte[] postBytes = Encoding.UTF8.GetBytes(PostData);
         Web.Navigate(APIHelper.Method + APIHelper.Host + "/payment2/card.new2.siso", null, postBytes, "Content-Type: application/x-www-form-urlencoded; charset=utf8");
       }
