@@ -780,7 +780,7 @@ namespace N플레이스트래픽증가프로그램.ViewModels
                     RepData getRes = APIHelper.CheckedID(userId);
                     // A null reply or a result other than true clears _IdOk and returns early,
                     // showing no message from this method.
-                    if(getRes == null || (bool)getRes.resultData != true)
+                    if(getRes == null || !(bool)getRes.resultData)
                     {
                         _IdOk = false;
                         return;
